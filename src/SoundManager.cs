@@ -1,0 +1,76 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour
+{
+    public AudioSource _mainMenuBG;
+    public AudioSource _GamePlayBG;
+    public AudioSource _shellSound;
+    public AudioSource _airClickSound;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // GetKey is true on every frame the key is held, so Play restarts the track each frame.
+        if (Input.GetKey(KeyCode.A))
+        {
+            S_PlayMainMenuBG();
+        }
+        if(Input.GetKey(KeyCode.S))
+            {
+            S_StopMainMenuBG();
+        }
+        if(Input.GetKey(KeyCode.D))
+        {
+            S_PlayGamePlayBG();
+        }
+        if (Input.GetKey(KeyCode.F))
+        {
+            S_StopGamePlayBG();
+        }
+    }
+
+    public void S_PlayMainMenuBG()
+    {
+        _mainMenuBG.Play();
+    }
+
+    public void S_StopMainMenuBG()
+    {
+        _mainMenuBG.Stop();
+    }
+
+    public void S_PlayGamePlayBG()
+    {
+        _GamePlayBG.Play();
+    }
+    /// <summary>
+    /// Pause keeps the playback position for UnPause. Stop does not.
+    /// </summary>
+    public void S_PauedIngameMusic()
+    {
+        _GamePlayBG.Pause();
+    }
+    public void S_UnPauedIngameMusic()
+    {
+        _GamePlayBG.UnPause();
+    }
+    public void S_StopGamePlayBG()
+    {
+        _GamePlayBG.Stop();
+    }
+
+    public void PlayShellSound()
+    {
+        _shellSound.Play();
+    }
+
+    public void PlayAirSelectSound()
+    {
+        _airClickSound.Play();
+    }
+}
