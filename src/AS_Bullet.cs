@@ -6,8 +6,8 @@ public class AS_Bullet : MonoBehaviour
 {
     public int Damage = 40;
     public float HitForce = 100;
-    public float Speed = 100;
-    public float DetectRange = 10;
+    public float Speed = 60;
+    public float DetectRange = 5;
     public float LifeTime = 3;
     public Vector3 pointShoot;
     public GameObject CustomCamAnim;

@@ -149,7 +149,8 @@ namespace UnityEngine
 
         static void LogException(Exception e)
         {
-            Console.WriteLine(e.GetType().Name + ": " + e.Message);
+            string where = (e.StackTrace ?? "").Split('\n')[0].Trim();
+            Console.WriteLine(e.GetType().Name + ": " + e.Message + " " + where.Split(" in ")[0]);
         }
 
         static void DestroyNow(Object o)
