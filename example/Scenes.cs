@@ -150,7 +150,7 @@ public static class Scenes
         store.VideoNotAvalible = Make("VideoNotAvailable", canvas.transform, false);
         Text("VideoNotAvailableText", store.VideoNotAvalible, "Video not available");
 
-        Make("GunSelection").AddComponent<GunSelection>();
+        Make("GunSelection", null, true, typeof(GunSelection), typeof(playerUtilityStore));
 
         GameObject exitObject = Make("Exit");
         exit exitScript = exitObject.AddComponent<exit>();
