@@ -40,10 +40,10 @@ public static class Commands
             case "quit": EngineHost.QuitRequested = true; return;
             default: Console.WriteLine("commands: click NAME, slide NAME VALUE, key KEY, aim NAME, move NAME X Y Z, wait SECONDS, show, quit"); return;
         }
-        string scene = SceneManager.GetActiveScene().name;
+        int loads = EngineHost.SceneLoads;
         EngineHost.Frame();
         // A scene loaded in that frame starts in the next one.
-        if (SceneManager.GetActiveScene().name != scene) EngineHost.Frame();
+        if (EngineHost.SceneLoads != loads) EngineHost.Frame();
     }
 
     static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }

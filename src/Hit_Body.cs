@@ -21,9 +21,8 @@ public class Hit_Body : AS_BulletHiter
 
         if (damageManage)
         {
-            // Body damage is DamageMult alone; the bullet's own damage is not used. Suffix 0 marks
-            // a body hit.
-            int RealDamage = DamageMult;
+            // Body damage is the bullet's damage times DamageMult. Suffix 0 marks a body hit.
+            int RealDamage = (int)(bullet.Damage * DamageMult);
             damageManage.ApplyDamage(RealDamage, bullet.transform.forward * bullet.HitForce, Distance,Suffix);
         }
         AddAudio(hit.point);

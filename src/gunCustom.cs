@@ -88,6 +88,7 @@ public class gunCustom : MonoBehaviour {
         OpenBriefSection();
 
         _f_remainingTime = _f_ThisLevelgivenTime;
+        StartCoroutine(ShowRemainingTime());
 
         EnimiesKilledThisLevel = 0;
 
@@ -117,9 +118,7 @@ public class gunCustom : MonoBehaviour {
         // Spawn points are indexed by the raw level number, so index 0 needs a placeholder when
         // levels start at 1.
         _Player.transform.position = _go_playerPosition[_levelManager._i_CurrentLevelNo].transform.position;
-        // This reads the quaternion's y component, not a Euler angle, so the resulting yaw is only
-        // a small value near zero.
-        _Player.transform.eulerAngles = new Vector3(0, _go_playerPosition[_levelManager._i_CurrentLevelNo].transform.localRotation.y, 0);
+        _Player.transform.eulerAngles = new Vector3(0, _go_playerPosition[_levelManager._i_CurrentLevelNo].transform.eulerAngles.y, 0);
     }
 
 
@@ -599,8 +598,8 @@ public class gunCustom : MonoBehaviour {
         // Replaying an earlier level does not unlock anything.
         if(playerUtilityStore.GetUnlockedLevelNo() <= _levelManager._i_CurrentLevelNo)
         {
-            // The unlock count stops growing at level 15.
-            if(_levelManager._i_CurrentLevelNo != 15)
+            // The unlock count stops growing at level 10, the last level.
+            if(_levelManager._i_CurrentLevelNo != 10)
             playerUtilityStore.SetUnlockedLevelNo(_levelManager._i_CurrentLevelNo+1);
 
             _buttonManager.calculateLockedAndUnlockedScene();
@@ -646,7 +645,7 @@ public class gunCustom : MonoBehaviour {
 		}
         PanelManager.IsMainMenu = false;
         PanelManager.totalTimePopUps++;
-		// Build index 0 is loaded here, while Restart reloads index 1.
+		// Build index 0 is loaded here, while Restart reloads the current level.
 		SceneManager.LoadScene(0);
     }
 
@@ -657,6 +656,6 @@ public class gunCustom : MonoBehaviour {
 		{
 			AdsManager.instance.hidebannerLarge();
 		}
-		SceneManager.LoadScene(1);
+		SceneManager.LoadScene(currentLevelindex);
 	}
 }

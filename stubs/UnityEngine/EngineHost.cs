@@ -6,6 +6,7 @@
 //   EngineHost.HoldKey(key)                holds a key during the next frame.
 //   EngineHost.Reset()                     empties the engine: objects, scenes, time, input.
 //   EngineHost.Objects                     the live objects, for showing them.
+//   EngineHost.SceneLoads                  how many scene loads have taken effect.
 // A frame: new components get Awake and OnEnable, then Start, Update, due Invokes and coroutines,
 // physics, animators, destruction, and last a pending scene load. An exception in a message,
 // coroutine or Invoke is logged and the frame goes on.
@@ -39,6 +40,7 @@ namespace UnityEngine
         internal static string activeScene = "";
         internal static int frameCount;
         public static bool QuitRequested;
+        public static int SceneLoads { get; private set; }
 
         public static IEnumerable<GameObject> Objects { get { return objects.Where(o => !o.destroyed); } }
 
@@ -52,7 +54,7 @@ namespace UnityEngine
         {
             objects.Clear(); pendingAwake.Clear(); routines.Clear(); invokes.Clear(); toDestroy.Clear();
             sceneNames.Clear(); sceneBuilds.Clear();
-            pendingScene = -1; activeScene = ""; frameCount = 0; QuitRequested = false;
+            pendingScene = -1; activeScene = ""; frameCount = 0; QuitRequested = false; SceneLoads = 0;
             Time.Reset(); Input.held.Clear(); Physics.overlaps.Clear();
         }
 
@@ -185,6 +187,7 @@ namespace UnityEngine
             pendingScene = -1;
             foreach (GameObject o in objects.Where(o => o.transform.parent == null && !o.keep).ToList()) DestroyNow(o);
             activeScene = sceneNames[index];
+            SceneLoads++;
             sceneBuilds[index]();
         }
     }
