@@ -20,7 +20,12 @@ public static class Launch
     public static void Fresh(Action stored = null)
     {
         PlayerPrefs.DeleteAll();
-        stored?.Invoke();
+        Relaunch(stored);
+    }
+
+    /// <summary>A new launch that keeps PlayerPrefs; the action runs just before the game starts.</summary>
+    public static void Relaunch(Action before = null)
+    {
         PanelManager.IsMainMenu = true;
         PanelManager.totalTimePopUps = 1;
         PanelManager._b_CanShowPopUp = false;
@@ -30,6 +35,7 @@ public static class Launch
         exit.instanc = null;
         ConsoliAds.Instance = null;
         AdsManager.instance = null;
+        before?.Invoke();
         Console.SetOut(output);
         Commands.Start();
     }
