@@ -49,8 +49,7 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        public string CurrentState { get; private set; }
-        public void Play(string animation) { CurrentState = animation; }
+        public void Play(string animation) { }
     }
 
     public class AudioSource : Behaviour

@@ -27,7 +27,6 @@ namespace UnityEngine
         public Vector3 point;
         public float distance;
         public Collider collider;
-        public Transform transform { get { return collider.transform; } }
     }
 
     public static class Physics
