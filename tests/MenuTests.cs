@@ -227,6 +227,7 @@ public class MenuTests
         Do("click Levels", "click PlayLevel", "wait 3.2", "click OK", "aim Enemy1Head", "click Shoot", "wait 6", "click Next");
         Assert.Equal("splash", Scene);
         Assert.Equal(3, PanelManager.totalTimePopUps);
+        Assert.False(Active("SplashPanel"));
         Do("wait 2.1");
         Assert.True(Active("GunSelectionPanel"));
     }
