@@ -106,6 +106,7 @@ public class buttonManager : MonoBehaviour
 
     public void Play_From_levelScreen_btn()
     {
+        Time.timeScale = 1;
         if (_str_CurrentLevelName == "l1")
         {
             SceneManager.LoadScene("Level_1");

@@ -656,6 +656,7 @@ public class gunCustom : MonoBehaviour {
 		{
 			AdsManager.instance.hidebannerLarge();
 		}
+		Time.timeScale = 1;
 		SceneManager.LoadScene(currentLevelindex);
 	}
 }

@@ -216,6 +216,12 @@ public class LevelTests
         Do("click Restart");
         Assert.Equal("Level_5", Scene);
         Assert.Equal(loads + 1, UnityEngine.EngineHost.SceneLoads);
+        Do("wait 3.2", "click OK", "click Pause", "click Restart", "wait 3.2", "click OK");
+        Assert.True(Active("InGamePanel"));
+        Assert.Equal(1, Time.timeScale);
+        Do("click Pause", "click Levels", "click Level5", "click PlayLevel", "wait 3.2", "click OK", "wait 2");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal("00 : 55", Text("Timer"));
 
         Fresh(() => { playerUtilityStore.SetUnlockedLevelNo(1); PlayerPrefs.SetInt("ShowAds", 1); });
         Do("wait 4.2", "click Yes", "click Levels", "click PlayLevel", "wait 3.2", "click OK", "click Pause");
