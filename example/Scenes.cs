@@ -258,7 +258,7 @@ public static class Scenes
         preset.ActionCam = game._AS_ActionCamera;
         gun.ActionPreset = preset;
 
-        GameObject bullet = Make("AS_Bullet 2 small");
+        GameObject bullet = Make("AS_Bullet 2 small", null, true, typeof(MotionBlur));
         GameObject bulletCamera = Make("BulletCamera", bullet.transform, false, typeof(Camera), typeof(Animator), typeof(MotionBlur),
             typeof(CameraFilterPack_Blur_Radial_Fast), typeof(DepthOfFieldDeprecated), typeof(actionCam));
         bulletCamera.transform.localPosition = new Vector3(0, 0.3f, -2);
@@ -365,7 +365,7 @@ public static class Scenes
         }
         else if (n == 7)
         {
-            GameObject bomber = Enemy("CH FILE 2 Bobmer", "Bomber", new Vector3(25, 0, -10), deadBody, 0);
+            GameObject bomber = Enemy("CH FILE 2 Bobmer", "Bomber", new Vector3(25, 0, -14), deadBody, 0);
             Walker(bomber, 1.5f);
             bombBlaster blaster = Zone<bombBlaster>("BombZone", new Vector3(15, 0, -10), 1.5f);
             blaster._bomber = bomber;

@@ -131,12 +131,13 @@ public class LevelTests
     public void BulletCameraTakesOverUntilTenSecondsAfterTheHit()
     {
         ToLevel(2);
-        Do("aim Enemy1Head", "click Shoot", "wait 0.3");
+        string said = Do("aim Enemy1Head", "click Shoot", "wait 0.3");
         Assert.True(Time.timeScale < 1);
         Assert.True(Active("BulletCamera"));
         Assert.False(Get<Camera>("FPSCamera").enabled);
         Assert.False(Active("InGamePanel"));
-        Do("wait 3.5");
+        said += Do("wait 3.5");
+        Assert.DoesNotContain("Exception", said);
         AS_ActionCamera action = Get<AS_ActionCamera>("ActionCamera");
         Assert.True(action.HitTarget);
         Assert.True(action.Follow);
