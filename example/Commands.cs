@@ -1,5 +1,5 @@
 // The typed commands of the start, one a line, one frame after each:
-//   click NAME | slide NAME VALUE | key KEY | aim NAME | move NAME X Y Z | wait SECONDS | show | quit
+//   click NAME | slide NAME VALUE | key KEY | aim NAME | move NAME X Y Z | wait SECONDS | show [NAME] | quit
 using System;
 using System.Globalization;
 using System.Linq;
@@ -36,9 +36,9 @@ public static class Commands
             case "aim": Aim(rest); break;
             case "move": Move(words); break;
             case "wait": EngineHost.Run(Number(rest)); break;
-            case "show": Show(); break;
+            case "show": if (rest == "") Show(); else ShowOne(rest); break;
             case "quit": EngineHost.QuitRequested = true; return;
-            default: Console.WriteLine("commands: click NAME, slide NAME VALUE, key KEY, aim NAME, move NAME X Y Z, wait SECONDS, show, quit"); return;
+            default: Console.WriteLine("commands: click NAME, slide NAME VALUE, key KEY, aim NAME, move NAME X Y Z, wait SECONDS, show [NAME], quit"); return;
         }
         int loads = EngineHost.SceneLoads;
         EngineHost.Frame();
@@ -94,5 +94,29 @@ public static class Commands
         foreach (Text t in live.Select(o => o.GetComponent<Text>()).Where(t => t != null && t.enabled && t.text != ""))
             Console.WriteLine("  " + t.name + ": " + t.text.Replace("\n", " "));
         Console.WriteLine("sounds: " + string.Join(", ", live.Where(o => o.GetComponent<AudioSource>() != null && o.GetComponent<AudioSource>().isPlaying).Select(o => o.name)));
+    }
+
+    /// <summary>One object as a screen would show it: the active one of that name, else an inactive one.</summary>
+    static void ShowOne(string name)
+    {
+        GameObject o = GameObject.Find(name) ?? EngineHost.Objects.FirstOrDefault(g => g.name == name);
+        if (!o) { Console.WriteLine("nothing is named " + name); return; }
+        Console.WriteLine(name + ": " + (o.activeInHierarchy ? "active" : "inactive") + ", at " + o.transform.position + ", turned " + o.transform.eulerAngles);
+        var children = EngineHost.Objects.Where(g => g.transform.parent == o.transform && g.activeSelf).Select(g => g.name).ToList();
+        if (children.Count > 0) Console.WriteLine("children: " + string.Join(", ", children));
+        Camera camera = o.GetComponent<Camera>();
+        if (camera) Console.WriteLine("camera: " + (camera.enabled ? "on" : "off") + ", field of view " + camera.fieldOfView);
+        Image image = o.GetComponent<Image>();
+        if (image) Console.WriteLine("image: fill " + image.fillAmount);
+        Slider slider = o.GetComponent<Slider>();
+        if (slider) Console.WriteLine("slider: " + slider.value + " of " + slider.minValue + ".." + slider.maxValue);
+        Animator animator = o.GetComponent<Animator>();
+        if (animator) Console.WriteLine("animator: state " + (animator.CurrentState ?? "none") + ", speed " + animator.speed + ", set: " + string.Join(", ", animator.SetBools));
+        EasyTween easy = o.GetComponent<EasyTween>();
+        if (easy) Console.WriteLine("tween: " + (easy.IsOpen ? "open" : "closed") + ", duration " + easy.Duration);
+        TweenPosition tween = o.GetComponent<TweenPosition>();
+        if (tween) Console.WriteLine("tween: " + (tween.enabled ? "on" : "off"));
+        AudioSource sound = o.GetComponent<AudioSource>();
+        if (sound) Console.WriteLine("sound: " + (sound.isPlaying ? "playing" : "stopped"));
     }
 }

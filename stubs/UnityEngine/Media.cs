@@ -32,6 +32,9 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { bools[name] = value; }
         public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
 
+        /// <summary>Host API: the names of the bools set true, for showing them.</summary>
+        public IEnumerable<string> SetBools { get { return bools.Where(b => b.Value).Select(b => b.Key); } }
+
         /// <summary>Host API: an animation event at that time of the state.</summary>
         public void AddEvent(string state, float time, Action action) { events.Add((state, time, action)); }
 
