@@ -9,7 +9,7 @@ public class FlashSliderOpenClose : MonoBehaviour
 
     private void OnEnable()
     {
-        StopCoroutine(lashkara());
+        StopAllCoroutines();
         ShowTotalLashkara();
     }
 

@@ -29,6 +29,7 @@ public class PanelManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        _buttonmanager = FindObjectOfType<buttonManager>();
         // Coming back with destination MainMenu skips the splash. Clearing the marker sends the
         // next load down the normal path.
         if (gunCustom._st_previousDestination == "MainMenu")
@@ -46,8 +47,6 @@ public class PanelManager : MonoBehaviour
         {
             _go_panel_RatePanel.SetActive(true);
         }
-
-        _buttonmanager = FindObjectOfType<buttonManager>();
     }
     public void PanelsSetActivations()
     {
@@ -57,6 +56,7 @@ public class PanelManager : MonoBehaviour
             _go_panel_Splash.SetActive(true);
             isSplashShown = true;
             _go_panel_MainMenu.SetActive(false);
+            _go_panel_GunSelection.SetActive(false);
         }
         else if (IsMainMenu)
         {
@@ -77,7 +77,6 @@ public class PanelManager : MonoBehaviour
         }
         _go_panel_levelScreen.SetActive(false);
         _go_loadingScreen.SetActive(false);
-        _go_panel_GunSelection.SetActive(false);
         _go_panel_UnlockEverythingPopup.SetActive(false);
         _go_panel_UnlockEverythingPopup.SetActive(false);
     }

@@ -15,20 +15,20 @@ public class SoundManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey is true on every frame the key is held, so Play restarts the track each frame.
-        if (Input.GetKey(KeyCode.A))
+        // GetKeyDown is true only in the frame the key goes down, so a held key plays the track once.
+        if (Input.GetKeyDown(KeyCode.A))
         {
             S_PlayMainMenuBG();
         }
-        if(Input.GetKey(KeyCode.S))
+        if(Input.GetKeyDown(KeyCode.S))
             {
             S_StopMainMenuBG();
         }
-        if(Input.GetKey(KeyCode.D))
+        if(Input.GetKeyDown(KeyCode.D))
         {
             S_PlayGamePlayBG();
         }
-        if (Input.GetKey(KeyCode.F))
+        if (Input.GetKeyDown(KeyCode.F))
         {
             S_StopGamePlayBG();
         }

@@ -7,10 +7,12 @@ public class TweenStoper : MonoBehaviour
 
     public TweenPosition _TP;
     private RectTransform _RectTransform;
+    private Vector3 _basicPosition;
 
     private void OnEnable()
     {
         _RectTransform = GetComponent<RectTransform>();
+        _basicPosition = _RectTransform.position;
 
 
         StartCoroutine(enablesetter());
@@ -30,7 +32,7 @@ public class TweenStoper : MonoBehaviour
 
     public void SetRectTransformToBasic()
     {
-        GetComponent<RectTransform>().position = _RectTransform.position;
+        _RectTransform.position = _basicPosition;
     }
 
    

@@ -153,8 +153,8 @@ public class gunCustom : MonoBehaviour {
 
         public void StartDecreasingHwealthNow()
     {
-        // This starts a fresh DecreaseHealth chain on every call, and Update calls it on every
-        // frame while A is held.
+        // This starts a fresh DecreaseHealth chain on every call, and Update calls it each time A
+        // goes down.
         StartCoroutine("DecreaseHealth");
          }
 
@@ -354,7 +354,7 @@ public class gunCustom : MonoBehaviour {
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.A))
+        if (Input.GetKeyDown(KeyCode.A))
         {
             StartDecreasingHwealthNow();
         }

@@ -278,6 +278,11 @@ namespace UnityEngine
             EngineHost.routines.RemoveAll(c => c.owner == this && c.routine == routine);
         }
 
+        public void StopAllCoroutines()
+        {
+            EngineHost.routines.RemoveAll(c => c.owner == this);
+        }
+
         /// <summary>Calls the named method after that many seconds of scaled time.</summary>
         public void Invoke(string methodName, float time)
         {
