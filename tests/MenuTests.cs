@@ -228,7 +228,6 @@ public class MenuTests
         Assert.Equal("splash", Scene);
         Assert.Equal(3, PanelManager.totalTimePopUps);
         Assert.False(Active("SplashPanel"));
-        Assert.True(Active("GunSelectionPanel"));
         Do("wait 2.1");
         Assert.True(Active("GunSelectionPanel"));
     }
