@@ -22,7 +22,7 @@ public class Hit_Body : AS_BulletHiter
         if (damageManage)
         {
             // Body damage is the bullet's damage times DamageMult. Suffix 0 marks a body hit.
-            int RealDamage = (int)(bullet.Damage * DamageMult);
+            int RealDamage = bullet.Damage * DamageMult;
             damageManage.ApplyDamage(RealDamage, bullet.transform.forward * bullet.HitForce, Distance,Suffix);
         }
         AddAudio(hit.point);

@@ -60,8 +60,7 @@ public class PurchaseCoins : MonoBehaviour,IinAppPurchaseEvents
             }
       else     if (id == UnlockedAllLevelsId)
             {
-                var buttoSelection = FindObjectOfType<buttonManager>();
-                buttoSelection.UnlockedLevelPurchased();
+                FindObjectOfType<buttonManager>().UnlockedLevelPurchased();
                 PlayerPrefs.SetInt("AllLevelsUnlocked", 1);
                 UnlockAllLevelsPurchase.SetActive(false);
             RewardedVideoButton.SetActive(false);
@@ -70,8 +69,7 @@ public class PurchaseCoins : MonoBehaviour,IinAppPurchaseEvents
 
             else if (id == UnlockAllGunsID)
             {
-                var buttoSelection = FindObjectOfType<GunSelection>();
-                buttoSelection.UnlockAllGunAfterPurchase();
+                FindObjectOfType<GunSelection>().UnlockAllGunAfterPurchase();
                 PlayerPrefs.SetInt("allgunpurchased", 1);
 
             UnlockAllGunsBtn.SetActive(false);
@@ -81,21 +79,18 @@ public class PurchaseCoins : MonoBehaviour,IinAppPurchaseEvents
         }
         else if (id == Both)
             {
-                var buttoSelection = FindObjectOfType<buttonManager>();
-                buttoSelection.UnlockedLevelPurchased();
+                FindObjectOfType<buttonManager>().UnlockedLevelPurchased();
                 PlayerPrefs.SetInt("AllLevelsUnlocked", 1);
                 PlayerPrefs.SetInt("ShowAds", 1);
             PlayerPrefs.SetInt("DidBoth", 1);
 		
-                var getbuttonselect = FindObjectOfType<GunSelection>();
-                getbuttonselect.UnlockAllGunAfterPurchase();
+                FindObjectOfType<GunSelection>().UnlockAllGunAfterPurchase();
                 PlayerPrefs.SetInt("allgunpurchased", 1);
 
                 UnlockAllGunsBtn.SetActive(false);
             playerUtilityStore.SetTotalCoinsYouHave(10000 + playerUtilityStore.GetTotalCoinsYouHave());
 
-            var totalcoins = FindObjectOfType<buttonManager>();
-            totalcoins.UpdateTotalCoins();
+            FindObjectOfType<buttonManager>().UpdateTotalCoins();
             RemoveAdds.SetActive(false);
             Doboth.SetActive(false);
             
@@ -109,8 +104,7 @@ public class PurchaseCoins : MonoBehaviour,IinAppPurchaseEvents
             {
                 playerUtilityStore.SetTotalCoinsYouHave(1000 + playerUtilityStore.GetTotalCoinsYouHave());
 
-                var getbuttonselect = FindObjectOfType<buttonManager>();
-                getbuttonselect.UpdateTotalCoins();
+                FindObjectOfType<buttonManager>().UpdateTotalCoins();
 
              }
 
@@ -118,15 +112,13 @@ public class PurchaseCoins : MonoBehaviour,IinAppPurchaseEvents
             {
                 playerUtilityStore.SetTotalCoinsYouHave(2000 + playerUtilityStore.GetTotalCoinsYouHave());
 
-                var getbuttonselect = FindObjectOfType<buttonManager>();
-                getbuttonselect.UpdateTotalCoins();
+                FindObjectOfType<buttonManager>().UpdateTotalCoins();
     }
             else if (id == buy_5000_Coins)
             {
                 playerUtilityStore.SetTotalCoinsYouHave(5000 + playerUtilityStore.GetTotalCoinsYouHave());
 	
-                var getbuttonselect = FindObjectOfType<buttonManager>();
-                getbuttonselect.UpdateTotalCoins();
+                FindObjectOfType<buttonManager>().UpdateTotalCoins();
         
 	        }
 	
@@ -136,10 +128,9 @@ public class PurchaseCoins : MonoBehaviour,IinAppPurchaseEvents
             {
                 playerUtilityStore.SetTotalCoinsYouHave(10000 + playerUtilityStore.GetTotalCoinsYouHave());
 
-                var getbuttonselect = FindObjectOfType<buttonManager>();
 			
 
-                getbuttonselect.UpdateTotalCoins();
+                FindObjectOfType<buttonManager>().UpdateTotalCoins();
                  
            
             }
@@ -187,8 +178,7 @@ public class PurchaseCoins : MonoBehaviour,IinAppPurchaseEvents
         switch (result)
         {
             case ShowResult.Finished:
-                var getbuttonselect = FindObjectOfType<buttonManager>();
-                getbuttonselect.RewardComplete();
+                FindObjectOfType<buttonManager>().RewardComplete();
 
                 Debug.Log("Ad Finished. Rewarding player...");
                 break;

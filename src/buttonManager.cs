@@ -47,8 +47,6 @@ public class buttonManager : MonoBehaviour
 
     private void Start()
     {
-        string a = string.Empty;
-
         _panelManager = FindObjectOfType<PanelManager>();
 
         StartCoroutine(panelFaddingie());
