@@ -78,7 +78,7 @@ public class gunCustom : MonoBehaviour {
 
         PanelManager._b_CanShowPopUp = true;
 
-        _f_currentHealth = 100;
+        _f_currentHealth = _f_totalhealth;
 
         this._Enemy = GameObject.FindObjectOfType<Enemy>();
         this._pedestrainObject = GameObject.FindObjectOfType<PedestrianObject>();
@@ -209,11 +209,11 @@ public class gunCustom : MonoBehaviour {
 
         for (int i =0;i< Enemies.Length;i++)
         {
-            float a = Vector3.Distance(Enemies[i].transform.position, bulletPosition);
+            float distance = Vector3.Distance(Enemies[i].transform.position, bulletPosition);
             
-             Debug.Log("Distance b/w bullet and enemy is : " + a);
+             Debug.Log("Distance b/w bullet and enemy is : " + distance);
 
-            if (a <= 5)
+            if (distance <= 5)
             {
 
 

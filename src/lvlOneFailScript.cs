@@ -6,14 +6,14 @@ public class lvlOneFailScript : MonoBehaviour
 {
     private gunCustom _gunCustom;
     private LevelManager _levelManager;
-    private int _i_enimiesKilledThisLevel;
+    private int _i_noOfEnemiesReached;
     
     // Start is called before the first frame update
     void Start()
     {
         _gunCustom = FindObjectOfType<gunCustom>();
         _levelManager = FindObjectOfType<LevelManager>();
-        _i_enimiesKilledThisLevel = 0;
+        _i_noOfEnemiesReached = 0;
     }
 
     private void OnTriggerEnter(Collider other)
@@ -30,8 +30,8 @@ public class lvlOneFailScript : MonoBehaviour
             else if(_levelManager._i_CurrentLevelNo == 3)
             {
                 Destroy(other.gameObject);
-                _i_enimiesKilledThisLevel++;
-                if (_i_enimiesKilledThisLevel == 2)
+                _i_noOfEnemiesReached++;
+                if (_i_noOfEnemiesReached == 2)
                 {
                     _gunCustom.LevelFailed();
                 }
